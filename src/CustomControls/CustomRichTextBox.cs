@@ -9,13 +9,13 @@ namespace SearchAndReplace.CustomControls
     public class CustomRichTextBox : RichTextBox
     {
         private TextBox _tbxPattern = null;
-        private ListView _lvGroups = null;
+        private ListView _lvGroups = new ListView();
         private ListView _lvCaptures = null;
         private Font _fontMatch = null;
         private Regex _regex = null;
         private Match _match = null;
         private bool _fSuccessAtFirstMatch = false;
-        private bool _fWorking = true;
+        private bool _fWorking = false;
         private string m_sPattern = string.Empty;
 
         private readonly Color clrError = Color.FromArgb(0xEB, 0x93, 0x93);
@@ -24,6 +24,8 @@ namespace SearchAndReplace.CustomControls
 
         public CustomRichTextBox()
         {
+            SetMatchFont();
+            this.FontChanged += new EventHandler(InputFontChanged);
         }
 
         /// <summary>
@@ -57,7 +59,7 @@ namespace SearchAndReplace.CustomControls
 
             try
             {
-                _regex = new Regex(_tbxPattern.Text, flags);
+                _regex = new Regex(m_sPattern, flags);
             }
             catch (Exception)
             {
