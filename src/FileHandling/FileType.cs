@@ -129,7 +129,8 @@ namespace SearchAndReplace.FileHandling
 
                 string txt = Encoding.ASCII.GetString(b);
 
-                return false;
+                // The text is compared with the header chunks by the rules of the old method.
+                return Check(txt.ToCharArray(), true);
 
             }
             else
