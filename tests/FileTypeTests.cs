@@ -5,6 +5,27 @@ namespace SearchAndReplace.Tests
 {
     public class FileTypeTests
     {
+        private class PdfFileType : FileType
+        {
+            public PdfFileType() : base("PDF")
+            {
+            }
+
+            public override string Extension
+            {
+                get { return "pdf"; }
+            }
+        }
+
+        [Fact]
+        public void ATypeMadeByNameChecksToo()
+        {
+            PdfFileType fileType = new PdfFileType();
+            fileType.Header.HeaderChunks.Add(new[] { 37, 80, 68, 70 });
+
+            Assert.True(fileType.Check("%PDF-1.4".ToCharArray()));
+        }
+
         [Fact]
         public void NoChunksMatchAnything()
         {

@@ -154,6 +154,13 @@ namespace SearchAndReplace.FileHandling
                         for (int chunkPart = 0; chunkPart < this.Header.HeaderChunks[headerChunk].Length; chunkPart++)
                         {
 
+                            // A buffer that ends before the chunk does not match it.
+                            if (chunkPart >= chBuffer.Length)
+                            {
+                                blBool = false;
+                                break;
+                            }
+
                             int headerValue = this.Header.HeaderChunks[headerChunk][chunkPart];
                             int chunkValue = chBuffer[chunkPart];
 
@@ -185,10 +192,9 @@ namespace SearchAndReplace.FileHandling
         }
 
         /// <summary>
-        /// This constructor does not create a Header, so Header and Check are only usable after the
-        /// parameterless constructor.
+        /// Creates the Header like the parameterless constructor and sets the name.
         /// </summary>
-        public FileType(String _sName)
+        public FileType(String _sName) : this()
         {
             this.m_sName = _sName;
         }
