@@ -45,7 +45,7 @@ namespace SearchAndReplace
             int iRetValue = 0;
           
             // Get the filename of the module associated with the window handle.
-            iRetValue = Win32.GetModuleFileName(new IntPtr(iPID), sFileName, 100);
+            iRetValue = Win32.GetModuleFileName(new IntPtr(iPID), sFileName, 255);
             m_sModuleFileName = sFileName.ToString();
             m_sClassName = sTempClassName;
             // The match ignores case, so "ListBox" and any class name containing it take the list
