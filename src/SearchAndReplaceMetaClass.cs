@@ -13,7 +13,6 @@ namespace SearchAndReplace
         /// </summary>
         private static int count = 0;
         private System.Collections.IEnumerable results = null;
-        private System.Collections.IEnumerable r = null;
         public SearchAndReplaceMetaClass()
         {
         }
@@ -21,14 +20,8 @@ namespace SearchAndReplace
         public object SearchAndReplace(string sInput)
         {
             object sOutput = sInput;
-            // A string is IEnumerable of char, so this is non-null for any input, while the List
-            // and array casts give null.
+            // A string is IEnumerable of char, so this is non-null for any input.
             results = sOutput as System.Collections.IEnumerable;
-            r = results;
-            List<string> v = sOutput as List<string>;
-            List<string> v2 = v;
-            string[] s = sOutput as string[];
-            string[] s2 = s;
             // A null sInput throws NullReferenceException here.
             Type t = sOutput.GetType();
             count++;
