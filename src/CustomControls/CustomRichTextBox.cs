@@ -103,7 +103,7 @@ namespace SearchAndReplace.CustomControls
                 // Index 0 is the whole match, so only a selected row above 0 picks a single group.
                 if (_lvGroups.SelectedIndices.Count > 0 && _lvGroups.SelectedIndices[0] > 0)
                 {
-                    nGroup = (int) _lvGroups.SelectedIndices[0];
+                    nGroup = _lvGroups.SelectedIndices[0];
 
                     for (nCapture = 0; nCapture < _match.Groups[nGroup].Captures.Count; ++nCapture)
                     {
@@ -117,7 +117,6 @@ namespace SearchAndReplace.CustomControls
                     // Starts at 1 because group 0 is the whole match, which is already marked.
                     for (nGroup = 1; nGroup < _match.Groups.Count; ++nGroup)
                     {
-                        Group group = _match.Groups[nGroup];
                         for (nCapture = 0; nCapture < _match.Groups[nGroup].Captures.Count; ++nCapture)
                         {
                             Capture capture = _match.Groups[nGroup].Captures[nCapture];
