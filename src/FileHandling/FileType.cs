@@ -118,12 +118,12 @@ namespace SearchAndReplace.FileHandling
         /// Prüft, ob der Dateityp zu der gewünschen Datei passt.
         /// </summary>
         /// <param name="chBuffer">Der einzulesende Datenbuffer.</param>
-        /// <param name="_buseOldMethod">Der zu verwendende Check.</param>
+        /// <param name="_bUseOldMethod">Der zu verwendende Check.</param>
         /// <returns>True, wenn der Dateityp passt, sonst false</returns>
-        public virtual Boolean Check(char[] chBuffer, Boolean _buseOldMethod)
+        public virtual Boolean Check(char[] chBuffer, Boolean _bUseOldMethod)
         {
             
-            if (!_buseOldMethod)
+            if (!_bUseOldMethod)
             {
                 byte[] b = Encoding.ASCII.GetBytes(chBuffer);
 
@@ -137,7 +137,7 @@ namespace SearchAndReplace.FileHandling
             {
 
 
-                Boolean blBool = true;
+                Boolean blMatch = true;
 
                 if ((this.Header.HeaderChunks != null) && (this.Header.HeaderChunks.Count > 0))
                 {
@@ -148,8 +148,8 @@ namespace SearchAndReplace.FileHandling
                     {
                         // Reset for each chunk, so a mismatch in an earlier chunk does not count
                         // against a later one.
-                        blBool = true;
-                        int i = 0;
+                        blMatch = true;
+                        int matchedParts = 0;
 
                         for (int chunkPart = 0; chunkPart < this.Header.HeaderChunks[headerChunk].Length; chunkPart++)
                         {
@@ -157,23 +157,23 @@ namespace SearchAndReplace.FileHandling
                             // A buffer that ends before the chunk does not match it.
                             if (chunkPart >= chBuffer.Length)
                             {
-                                blBool = false;
+                                blMatch = false;
                                 break;
                             }
 
                             int headerValue = this.Header.HeaderChunks[headerChunk][chunkPart];
-                            int chunkValue = chBuffer[chunkPart];
+                            int bufferValue = chBuffer[chunkPart];
 
-                            if ((headerValue != chunkValue) && (this.Header.HeaderChunks[headerChunk][chunkPart] > -1))
+                            if ((headerValue != bufferValue) && (headerValue > -1))
                             {
 
-                                blBool = false;
+                                blMatch = false;
                                 break;
                             }
                             else
                             {
-                                i++;
-                                if (i == this.Header.HeaderChunks[headerChunk].Length)
+                                matchedParts++;
+                                if (matchedParts == this.Header.HeaderChunks[headerChunk].Length)
                                     return true;
                             }
 
@@ -187,7 +187,7 @@ namespace SearchAndReplace.FileHandling
 
                 // True when no chunks are defined, or when the last chunk checked had no parts.
                 // Otherwise false, because any chunk that matched in full has already returned.
-                return blBool;
+                return blMatch;
             }
         }
 
