@@ -34,20 +34,17 @@ namespace SearchAndReplace
             // Get Window's classname.
             StringBuilder sClassName = new StringBuilder(255);
             // Class names longer than the 255-character buffer are cut off.
-            Win32.GetClassName(ptr, sClassName, 255);
-            string sTempClassName = sClassName.ToString();
+            Win32.GetClassName(ptr, sClassName, sClassName.Capacity);
            
-            int iPID = -1;
             // Get the instance handle of the window's module.
-            iPID = Win32.GetWindowLong(ptr, Win32.GWL_HINSTANCE);
+            int iInstance = Win32.GetWindowLong(ptr, Win32.GWL_HINSTANCE);
              
             StringBuilder sFileName = new StringBuilder(255);
-            int iRetValue = 0;
           
             // Get the filename of the module associated with the window handle.
-            iRetValue = Win32.GetModuleFileName(new IntPtr(iPID), sFileName, 255);
+            Win32.GetModuleFileName(new IntPtr(iInstance), sFileName, sFileName.Capacity);
             m_sModuleFileName = sFileName.ToString();
-            m_sClassName = sTempClassName;
+            m_sClassName = sClassName.ToString();
             // The match ignores case, so "ListBox" and any class name containing it take the list
             // branch.
             if(m_sClassName.ToLower().Contains("listbox"))
