@@ -84,7 +84,7 @@ namespace SearchAndReplace
         /// </summary>
         public static bool IsConsonant(char chLetter)
         {
-            return !(CStaticVars.Consonants.ToString().IndexOf(chLetter.ToString()) == -1);
+            return CStaticVars.Consonants.IndexOf(chLetter.ToString()) != -1;
         }
 
         public static string Vowels { get { return @"aeiou"; } }
@@ -95,7 +95,7 @@ namespace SearchAndReplace
         /// </summary>
         public static bool IsVowel(char chLetter)
         {
-            return !(CStaticVars.Vowels.IndexOf(chLetter) == -1);
+            return CStaticVars.Vowels.IndexOf(chLetter) != -1;
         }
 
         public static string Comment { get { return "comment"; } }
