@@ -13,7 +13,8 @@ namespace SearchAndReplace
         /// <summary>
         /// Runs once per process, so changes to the template file take effect only after a restart.
         /// </summary>
-        static SearchAndReplaceMetaClassDefinition()        {
+        static SearchAndReplaceMetaClassDefinition()
+        {
             m_sSource = @"using System;
 using System.Collections.Generic;
 using System.Linq;
